@@ -157,10 +157,8 @@ public class Level1Complete : MonoBehaviour
     /// </summary>
     IEnumerator OnTriggerEnter(Collider col)
     {
-        // yield return 0 only waits a frame and does not leave the method, so after the wait the
-        // tag checks still run.
         if (levelComplete == true)
-            yield return 0;
+            yield break;
         if (col.gameObject.tag == "FinishLine1")
         {
             Debug.Log("colliidddeeeeeeeeddddd");
@@ -200,7 +198,7 @@ public class Level1Complete : MonoBehaviour
 
         }
         if (levelComplete == true)
-            yield return 0;
+            yield break;
         if (col.gameObject.tag == "FinishLine2")
         {
             GameEnd.enabled = false;
@@ -230,7 +228,7 @@ public class Level1Complete : MonoBehaviour
 
         }
         if (levelComplete == true)
-            yield return 0;
+            yield break;
         if (col.gameObject.tag == "FinishLine3")
         {
             GameEnd.enabled = false;
@@ -259,7 +257,7 @@ public class Level1Complete : MonoBehaviour
 
         }
         if (levelComplete == true)
-            yield return 0;
+            yield break;
         if (col.gameObject.tag == "FinishLine4")
         {
             GameEnd.enabled = false;
@@ -287,7 +285,7 @@ public class Level1Complete : MonoBehaviour
             SoundManager(false);
         }
         if (levelComplete == true)
-            yield return 0;
+            yield break;
         if (col.gameObject.tag == "FinishLine5")
         {
             GameEnd.enabled = false;
@@ -316,7 +314,7 @@ public class Level1Complete : MonoBehaviour
             SoundManager(false);
         }
         if (levelComplete == true)
-            yield return 0;
+            yield break;
         if (col.gameObject.tag == "FinishLine6")
         {
             GameEnd.enabled = false;
@@ -348,7 +346,7 @@ public class Level1Complete : MonoBehaviour
 
         }
         if (levelComplete == true)
-            yield return 0;
+            yield break;
         if (col.gameObject.tag == "FinishLine7")
         {
             GameEnd.enabled = false;
@@ -380,7 +378,7 @@ public class Level1Complete : MonoBehaviour
 
         }
         if (levelComplete == true)
-            yield return 0;
+            yield break;
         if (col.gameObject.tag == "FinishLine8")
         {
             GameEnd.enabled = false;
@@ -412,7 +410,7 @@ public class Level1Complete : MonoBehaviour
 
         }
         if (levelComplete == true)
-            yield return 0;
+            yield break;
         if (col.gameObject.tag == "FinishLine9")
         {
             GameEnd.enabled = false;
@@ -443,7 +441,7 @@ public class Level1Complete : MonoBehaviour
 
         }
         if (levelComplete == true)
-            yield return 0;
+            yield break;
         if (col.gameObject.tag == "FinishLine10")
         {
             GameEnd.enabled = false;
@@ -472,7 +470,7 @@ public class Level1Complete : MonoBehaviour
 
         }
         if (levelComplete == true)
-            yield return 0;
+            yield break;
         if (col.gameObject.tag == "FinishLine11")
         {
             GameEnd.enabled = false;
@@ -501,7 +499,7 @@ public class Level1Complete : MonoBehaviour
 
         }
         if (levelComplete == true)
-            yield return 0;
+            yield break;
         if (col.gameObject.tag == "FinishLine12")
         {
             GameEnd.enabled = false;
@@ -530,7 +528,7 @@ public class Level1Complete : MonoBehaviour
             SoundManager(false);
         }
         if (levelComplete == true)
-            yield return 0;
+            yield break;
         if (col.gameObject.tag == "FinishLine13")
         {
             GameEnd.enabled = false;
@@ -559,7 +557,7 @@ public class Level1Complete : MonoBehaviour
             SoundManager(false);
         }
         if (levelComplete == true)
-            yield return 0;
+            yield break;
         if (col.gameObject.tag == "FinishLine14")
         {
             GameEnd.enabled = false;
@@ -588,7 +586,7 @@ public class Level1Complete : MonoBehaviour
 
         }
         if (levelComplete == true)
-            yield return 0;
+            yield break;
         if (col.gameObject.tag == "FinishLine15")
         {
             GameEnd.enabled = false;
@@ -616,7 +614,7 @@ public class Level1Complete : MonoBehaviour
 
         }
         if (levelComplete == true)
-            yield return 0;
+            yield break;
         if (col.gameObject.tag == "FinishLine16")
         {
             GameEnd.enabled = false;
@@ -645,7 +643,7 @@ public class Level1Complete : MonoBehaviour
             SoundManager(false);
         }
         if (levelComplete == true)
-            yield return 0;
+            yield break;
         if (col.gameObject.tag == "FinishLine17")
         {
             GameEnd.enabled = false;
@@ -675,7 +673,7 @@ public class Level1Complete : MonoBehaviour
 
         }
         if (levelComplete == true)
-            yield return 0;
+            yield break;
         if (col.gameObject.tag == "FinishLine18")
         {
             GameEnd.enabled = false;
@@ -704,7 +702,7 @@ public class Level1Complete : MonoBehaviour
 
         }
         if (levelComplete == true)
-            yield return 0;
+            yield break;
         if (col.gameObject.tag == "FinishLine19")
         {
             GameEnd.enabled = false;
@@ -733,7 +731,7 @@ public class Level1Complete : MonoBehaviour
             SoundManager(false);
         }
         if (levelComplete == true)
-            yield return 0;
+            yield break;
         if (col.gameObject.tag == "FinishLine20")
         {
             GameEnd.enabled = false;
