@@ -17,7 +17,6 @@ public static class Example
     public static LevelLoadManager Manager;
     public static Collider Enemy;
     public static Gameover GameEnd;
-    static Collider[] finishLines;
 
     public static void Main(string[] args)
     {
@@ -44,7 +43,7 @@ public static class Example
                 Player.Skip();
                 break;
             case "finish":
-                Player.gameObject.SendMessage("OnTriggerEnter", finishLines.First(c => c.gameObject.activeInHierarchy));
+                Player.gameObject.SendMessage("OnTriggerEnter", ActiveLevel().transform.GetChild(1).GetComponent<Collider>());
                 break;
             case "crash":
                 Player.gameObject.SendMessage("OnTriggerEnter", Enemy);
@@ -69,12 +68,14 @@ public static class Example
     /// <summary>The level that is active, what is showing, the time scale and the engine sound.</summary>
     public static string Screen()
     {
-        GameObject level = Manager.Level.FirstOrDefault(l => l.activeInHierarchy);
+        GameObject level = ActiveLevel();
         GameObject[] shown = { Player.startPnl, Player.LevelCompleted, Player.LastLevel, Player.AdLoading, GameEnd.GameOverPanel, Manager.Loading, Player.finishCamera, Player.Fireworks };
         return (level?.name ?? "no level") + " | showing: " + string.Join(", ", shown.Where(o => o.activeInHierarchy).Select(o => o.name))
             + " | time scale " + Time.timeScale.ToString(CultureInfo.InvariantCulture)
             + " | engine sound " + (Player.GetComponent<VehicleAudio>().enabled ? "on" : "off");
     }
+
+    static GameObject ActiveLevel() => Manager.Level.FirstOrDefault(l => l.activeInHierarchy);
 
     static void Build()
     {
@@ -101,13 +102,12 @@ public static class Example
         Manager = Make("LevelLoadManager").AddComponent<LevelLoadManager>();
         Manager.Loading = Make("Loading");
         Manager.Level = new GameObject[20];
-        finishLines = new Collider[20];
         for (int i = 0; i < 20; i++)
         {
             GameObject level = Manager.Level[i] = Make("Level" + (i + 1), "Level");
             Make("Road", parent: level);
             GameObject finish = Make("Finish", "FinishLine" + (i + 1), level);
-            finishLines[i] = finish.AddComponent<Collider>();
+            finish.AddComponent<Collider>();
             GameObject celebration = Make("Celebration", parent: finish);
             Make("Fireworks", parent: celebration);
             Make("FinishCamera", parent: celebration);

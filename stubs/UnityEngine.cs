@@ -187,13 +187,16 @@ namespace UnityEngine
 
         public static void LoadScene(string name, Action build)
         {
-            if (!sceneNames.Contains(name))
+            int index = sceneNames.IndexOf(name);
+            if (index >= 0)
+                builders[index] = build;
+            else
             {
+                index = sceneNames.Count;
                 sceneNames.Add(name);
-                builders.Add(null);
+                builders.Add(build);
             }
-            builders[sceneNames.IndexOf(name)] = build;
-            Load(sceneNames.IndexOf(name));
+            Load(index);
         }
 
         public static void Frame(float seconds)

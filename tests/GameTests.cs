@@ -35,6 +35,8 @@ public class GameTests
         return (outputWriter.ToString(), logWriter.ToString());
     }
 
+    static string[] ActiveLevels() => Example.Manager.Level.Where(l => l.activeInHierarchy).Select(l => l.name).ToArray();
+
     static bool SoundOn() =>
         Example.Player.GetComponent<VehicleAudio>().enabled
         && UnityEngine.Object.FindObjectsOfType<AudioSource>().All(a => a.volume == 1);
@@ -44,7 +46,7 @@ public class GameTests
     {
         Example.Open(7);
 
-        Assert.Equal(new[] { "Level7" }, Example.Manager.Level.Where(l => l.activeInHierarchy).Select(l => l.name));
+        Assert.Equal(new[] { "Level7" }, ActiveLevels());
     }
 
     [Fact]
@@ -141,7 +143,7 @@ public class GameTests
         Run("skip", "finish", "wait 13", "next");
 
         Assert.Equal(next, PlayerPrefs.GetInt("LevelNo"));
-        Assert.Equal(new[] { "Level" + next }, Example.Manager.Level.Where(l => l.activeInHierarchy).Select(l => l.name));
+        Assert.Equal(new[] { "Level" + next }, ActiveLevels());
         Assert.True(SoundOn());
     }
 
@@ -154,7 +156,7 @@ public class GameTests
         Assert.Equal(1, Time.timeScale);
         Run("wait 0");
 
-        Assert.Equal(new[] { "Level4" }, Example.Manager.Level.Where(l => l.activeInHierarchy).Select(l => l.name));
+        Assert.Equal(new[] { "Level4" }, ActiveLevels());
         Assert.False(Example.GameEnd.GameOverPanel.activeInHierarchy);
         Assert.True(Example.Player.startPnl.activeInHierarchy);
         Assert.False(Example.Manager.Loading.activeInHierarchy);
