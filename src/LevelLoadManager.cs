@@ -75,7 +75,6 @@ public class LevelLoadManager : MonoBehaviour
         
 
         StartCoroutine(Wait());
-        Application.LoadLevel(Application.loadedLevel);
         Time.timeScale = 1;
         player.SoundManager(false);
 
@@ -86,7 +85,7 @@ public class LevelLoadManager : MonoBehaviour
     {
         Loading.SetActive(true);
         yield return new WaitForSeconds(2f);
-        
+        Application.LoadLevel(Application.loadedLevel);
     }
 
 }

@@ -154,7 +154,7 @@ public class GameTests
         Run("skip", "crash");
         Example.Manager.RestartLevel();
         Assert.Equal(1, Time.timeScale);
-        Run("wait 0");
+        Run("wait 2");
 
         Assert.Equal(new[] { "Level4" }, ActiveLevels());
         Assert.False(Example.GameEnd.GameOverPanel.activeInHierarchy);
