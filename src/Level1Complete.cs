@@ -146,9 +146,9 @@ public class Level1Complete : MonoBehaviour
 
 
     /// <summary>
-    /// Written together with the player's isKinematic in each finish branch.
+    /// The player's own Rigidbody; made kinematic in each finish branch.
     /// </summary>
-    bool rb;
+    Rigidbody rb;
    
     /// <summary>
     /// Unity runs OnTriggerEnter as a coroutine because it returns IEnumerator. The tag blocks for
@@ -172,7 +172,7 @@ public class Level1Complete : MonoBehaviour
             levelComplete = true;
             Enemycarrb.isKinematic = true;
             // Also freezes the player, so nothing can move while the completion panel is shown.
-            GetComponent<Rigidbody>().isKinematic = rb = true;
+            rb.isKinematic = true;
             // Completion is stored under a key per level with the level number as value, here
             // "SavedLevel1" = 1.
             PlayerPrefs.SetInt("SavedLevel1", 1);
@@ -209,7 +209,7 @@ public class Level1Complete : MonoBehaviour
             yield return new WaitForSeconds(0.5f);
             levelComplete = true;
             Enemycarrb.isKinematic = true;
-            GetComponent<Rigidbody>().isKinematic = rb = true;
+            rb.isKinematic = true;
             PlayerPrefs.SetInt("SavedLevel2", 2);
             yield return new WaitForSeconds(2f);
             if (firstTime == true)
@@ -239,7 +239,7 @@ public class Level1Complete : MonoBehaviour
             yield return new WaitForSeconds(0.5f);
             levelComplete = true;
             Enemycarrb.isKinematic = true;
-            GetComponent<Rigidbody>().isKinematic = rb = true;
+            rb.isKinematic = true;
             PlayerPrefs.SetInt("SavedLevel3", 3);
             yield return new WaitForSeconds(2f);
             if (firstTime == true)
@@ -268,7 +268,7 @@ public class Level1Complete : MonoBehaviour
             yield return new WaitForSeconds(0.5f);
             levelComplete = true;
             Enemycarrb.isKinematic = true;
-            GetComponent<Rigidbody>().isKinematic = rb = true;
+            rb.isKinematic = true;
             PlayerPrefs.SetInt("SavedLevel4", 4);
             yield return new WaitForSeconds(2f);
             if (firstTime == true)
@@ -297,7 +297,7 @@ public class Level1Complete : MonoBehaviour
             yield return new WaitForSeconds(0.5f);
             levelComplete = true;
             Enemycarrb.isKinematic = true;
-            GetComponent<Rigidbody>().isKinematic = rb = true;
+            rb.isKinematic = true;
             PlayerPrefs.SetInt("SavedLevel5", 5);
             yield return new WaitForSeconds(2f);
             if (firstTime == true)
@@ -326,7 +326,7 @@ public class Level1Complete : MonoBehaviour
             yield return new WaitForSeconds(0.5f);
             levelComplete = true;
             Enemycarrb.isKinematic = true;
-            GetComponent<Rigidbody>().isKinematic = rb = true;
+            rb.isKinematic = true;
             PlayerPrefs.SetInt("SavedLevel6", 6);
             yield return new WaitForSeconds(2f);
             if (firstTime == true)
@@ -358,7 +358,7 @@ public class Level1Complete : MonoBehaviour
             yield return new WaitForSeconds(0.5f);
             levelComplete = true;
             Enemycarrb.isKinematic = true;
-            GetComponent<Rigidbody>().isKinematic = rb = true;
+            rb.isKinematic = true;
             PlayerPrefs.SetInt("SavedLevel7", 7);
             yield return new WaitForSeconds(2f);
             if (firstTime == true)
@@ -390,7 +390,7 @@ public class Level1Complete : MonoBehaviour
             yield return new WaitForSeconds(0.5f);
             levelComplete = true;
             Enemycarrb.isKinematic = true;
-            GetComponent<Rigidbody>().isKinematic = rb = true;
+            rb.isKinematic = true;
             PlayerPrefs.SetInt("SavedLevel8", 8);
             yield return new WaitForSeconds(2f);
             if (firstTime == true)
@@ -423,7 +423,7 @@ public class Level1Complete : MonoBehaviour
 
             levelComplete = true;
             Enemycarrb.isKinematic = true;
-            GetComponent<Rigidbody>().isKinematic = rb = true;
+            rb.isKinematic = true;
             PlayerPrefs.SetInt("SavedLevel9", 9);
             yield return new WaitForSeconds(2f);
             if (firstTime == true)
@@ -452,7 +452,7 @@ public class Level1Complete : MonoBehaviour
             Fireworks.SetActive(true);
             yield return new WaitForSeconds(0.5f); levelComplete = true;
             Enemycarrb.isKinematic = true;
-            GetComponent<Rigidbody>().isKinematic = rb = true;
+            rb.isKinematic = true;
             PlayerPrefs.SetInt("SavedLevel10", 10);
             yield return new WaitForSeconds(2f);
             if (firstTime == true)
@@ -481,7 +481,7 @@ public class Level1Complete : MonoBehaviour
             yield return new WaitForSeconds(0.5f);
             levelComplete = true;
             Enemycarrb.isKinematic = true;
-            GetComponent<Rigidbody>().isKinematic = rb = true;
+            rb.isKinematic = true;
             PlayerPrefs.SetInt("SavedLevel11", 11);
             yield return new WaitForSeconds(2f);
             if (firstTime == true)
@@ -510,7 +510,7 @@ public class Level1Complete : MonoBehaviour
             yield return new WaitForSeconds(0.5f);
             levelComplete = true;
             Enemycarrb.isKinematic = true;
-            GetComponent<Rigidbody>().isKinematic = rb = true;
+            rb.isKinematic = true;
 
             PlayerPrefs.SetInt("SavedLevel12", 12);
             yield return new WaitForSeconds(2f);
@@ -539,7 +539,7 @@ public class Level1Complete : MonoBehaviour
             yield return new WaitForSeconds(0.5f);
             levelComplete = true;
             Enemycarrb.isKinematic = true;
-            GetComponent<Rigidbody>().isKinematic = rb = true;
+            rb.isKinematic = true;
 
             PlayerPrefs.SetInt("SavedLevel13", 13);
             yield return new WaitForSeconds(2f);
@@ -568,7 +568,7 @@ public class Level1Complete : MonoBehaviour
             yield return new WaitForSeconds(0.5f);
             levelComplete = true;
             Enemycarrb.isKinematic = true;
-            GetComponent<Rigidbody>().isKinematic = rb = true;
+            rb.isKinematic = true;
             PlayerPrefs.SetInt("SavedLevel14", 14);
             yield return new WaitForSeconds(2f);
             if (firstTime == true)
@@ -596,7 +596,7 @@ public class Level1Complete : MonoBehaviour
             Fireworks.SetActive(true);
             yield return new WaitForSeconds(0.5f); levelComplete = true;
             Enemycarrb.isKinematic = true;
-            GetComponent<Rigidbody>().isKinematic = rb = true;
+            rb.isKinematic = true;
             PlayerPrefs.SetInt("SavedLevel15", 15);
             yield return new WaitForSeconds(2f);
             if (firstTime == true)
@@ -625,7 +625,7 @@ public class Level1Complete : MonoBehaviour
             yield return new WaitForSeconds(0.5f);
             levelComplete = true;
             Enemycarrb.isKinematic = true;
-            GetComponent<Rigidbody>().isKinematic = rb = true;
+            rb.isKinematic = true;
             PlayerPrefs.SetInt("SavedLevel16", 16);
             yield return new WaitForSeconds(2f);
             if (firstTime == true)
@@ -655,7 +655,7 @@ public class Level1Complete : MonoBehaviour
 
             levelComplete = true;
             Enemycarrb.isKinematic = true;
-            GetComponent<Rigidbody>().isKinematic = rb = true;
+            rb.isKinematic = true;
             PlayerPrefs.SetInt("SavedLevel17", 17);
             yield return new WaitForSeconds(2f);
             if (firstTime == true)
@@ -684,7 +684,7 @@ public class Level1Complete : MonoBehaviour
             yield return new WaitForSeconds(0.5f);
             levelComplete = true;
             Enemycarrb.isKinematic = true;
-            GetComponent<Rigidbody>().isKinematic = rb = true;
+            rb.isKinematic = true;
             PlayerPrefs.SetInt("SavedLevel18", 18);
             yield return new WaitForSeconds(2f);
             if (firstTime == true)
@@ -713,7 +713,7 @@ public class Level1Complete : MonoBehaviour
             yield return new WaitForSeconds(0.5f);
             levelComplete = true;
             Enemycarrb.isKinematic = true;
-            GetComponent<Rigidbody>().isKinematic = rb = true;
+            rb.isKinematic = true;
 
             PlayerPrefs.SetInt("SavedLevel19", 19);
             yield return new WaitForSeconds(2f);
@@ -742,7 +742,7 @@ public class Level1Complete : MonoBehaviour
             yield return new WaitForSeconds(0.5f);
             levelComplete = true;
             Enemycarrb.isKinematic = true;
-            GetComponent<Rigidbody>().isKinematic = rb = true;
+            rb.isKinematic = true;
 
             PlayerPrefs.SetInt("SavedLevel20", 20);
             yield return new WaitForSeconds(2f);
