@@ -33,18 +33,18 @@ public class LevelLoadManager : MonoBehaviour
     }
     void ActivateLevel()
     {
-        foreach (GameObject Levels in Level)
+        foreach (GameObject level in Level)
         {
             Debug.Log ("FOREACH??????????????????");
             // Match is by object name, e.g. LevelSelected 7 enables only the object named
             // "Level7".
-            if (Levels.name != "Level" + LevelSelected)
+            if (level.name != "Level" + LevelSelected)
             {
-                Levels.SetActive(false);
+                level.SetActive(false);
             }
             else
             {
-                Levels.SetActive(true);
+                level.SetActive(true);
             }
         }
     }
